@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// First-run loading bar. The game is paused while the bar fills and resumes once it is full.
+/// </summary>
+public class BarraEnPatanllaDeCarga : MonoBehaviour
+{
+    public float vel;
+    private Slider slider;
+    public GameObject pantalla;
+
+    private void Awake()
+    {
+        if(PlayerPrefs.GetInt("PrimeraPantalla") == 1){
+        // Time.timeScale is set before Start so nothing scaled by time advances behind the loading
+        // screen.
+        Time.timeScale = 0;
+        }
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        if( PlayerPrefs.GetInt("PrimeraPantalla") == 1){
+        slider = GetComponent<Slider>();
+        }
+        else
+        {
+            pantalla.SetActive(false);
+        }
+    }
+
+    void FixedUpdate()
+    {
+        if(PlayerPrefs.GetInt("PrimeraPantalla") == 1){
+        // Time.deltaTime in FixedUpdate is the fixed step and is not scaled to zero here, so the
+        // bar still fills while the game is paused.
+        slider.value += vel * Time.deltaTime;
+        
+        // This relies on the slider clamping at its maximum, so 100 must be the slider's max value
+        // or the screen never closes.
+        if(slider.value == 100){
+            Time.timeScale = 1;
+            pantalla.SetActive(false);
+            PlayerPrefs.SetInt("PrimeraPantalla", 0);
+
+        }
+        }
+
+    }
+}

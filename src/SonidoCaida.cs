@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class SonidoCaida : MonoBehaviour {
+
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}
