@@ -86,7 +86,7 @@ public class BorrarEsteBoton : MonoBehaviour
                proc.transform.GetChild(tempSibling).gameObject.GetComponent<Indexs>().cantidadMovs -= 1;
                for(int i = indexTemporal; i < mov.indexProc; i++){
                    Debug.Log(mov.indexProc - 1);
-                   if(i < mov.tamañoMovs - 1){
+                   if(i < mov.tamañoProc - 1){
                         mov.movsProc[i] = mov.movsProc[i+1]; // resta los movimientos en el procedimiento en un lugar cada movimiento
                    }
                }
@@ -104,7 +104,7 @@ public class BorrarEsteBoton : MonoBehaviour
                 proc.transform.GetChild(tempSibling).gameObject.GetComponent<Indexs>().cantidadMovs -= 1;
                 for(int i = indexTemporal; i < mov.indexProc; i++){
                     Debug.Log(mov.indexProc - 1);
-                    if(i < mov.tamañoMovs - 1){
+                    if(i < mov.tamañoProc - 1){
                         mov.movsProc[i] = mov.movsProc[i+1]; // resta los movimientos en el procedimiento en un lugar cada movimiento
                     }
                 }
