@@ -45,6 +45,11 @@ namespace UnityEngine
             t.gameObject.keep = true;
         }
 
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            Engine.live.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
+
         internal Object Clone()
         {
             Object copy = (Object)MemberwiseClone();
