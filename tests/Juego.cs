@@ -33,9 +33,13 @@ public abstract class Juego : IDisposable
     protected static Transform Dir => Find<ControladorDePanelesYBtns>().goMain.transform;
     protected static Transform Proc => Find<ControladorDePanelesYBtns>().goProc.transform;
 
-    /// <summary>Loads the main menu, then the scene, and runs its first frame.</summary>
+    /// <summary>
+    /// Deletes the saved program as the splash does, loads the main menu, then the scene, and runs
+    /// its first frames.
+    /// </summary>
     protected static void Cargar(string escena)
     {
+        SaveLoadManager.PonerEnCero();
         Engine.Boot(1);
         Engine.Frame();
         if (escena != "MenuPrincipal") SceneManager.LoadScene(escena);
@@ -59,6 +63,16 @@ public abstract class Juego : IDisposable
         Crear(comandos);
         Play.btnPlay();
         Engine.Run(segundos);
+    }
+
+    /// <summary>Runs frames until the condition holds, for at most the given seconds.</summary>
+    protected static void Hasta(Func<bool> condicion, float segundos = 20)
+    {
+        for (float t = 0; !condicion(); t += 0.02f)
+        {
+            Assert.True(t < segundos, "the condition did not hold in time");
+            Engine.Frame();
+        }
     }
 
     protected static Indexs Bloque(Transform panel, int i) => panel.GetChild(i).GetComponent<Indexs>();
