@@ -181,6 +181,7 @@ public class NivelesTests : Juego
     {
         Cargar("Nivel2");
         MovimientosPersonaje mov = Hormiga;
+        Assert.False(mov.puedeUsarAbeja);
         string log = Salida(() => Jugar(1, "Abeja"));
         Assert.Contains("Solo se puede usar estando frente al agua", log);
         Assert.Empty(FindAll<AgarrarHormiga>());
@@ -189,6 +190,7 @@ public class NivelesTests : Juego
         mov = Hormiga;
         Jugar(0, "HormigaNegra", "Wait", "Wait", "Up", "Up", "Up", "Abeja");
         Hasta(() => FindAll<AgarrarHormiga>().Length == 1);
+        Assert.True(mov.puedeUsarAbeja);
         AgarrarHormiga abeja = Find<AgarrarHormiga>();
         Cerca(new Vector3(3, 2.5f, -27), abeja.transform.position);
         Engine.Frame();
@@ -212,6 +214,7 @@ public class NivelesTests : Juego
         Cargar("Nivel2");
         MovimientoHormigaNegra negra = Find<MovimientoHormigaNegra>();
         Assert.False(negra.tronco.activeSelf);
+        Assert.False(Hormiga.puedeCaminar);
         Jugar(0.3f, "Up");
         Cerca(new Vector3(3, 1, 0), Hormiga.transform.position);
 
