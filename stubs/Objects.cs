@@ -32,11 +32,7 @@ namespace UnityEngine
         }
 
         /// <summary>Removes a GameObject, with its children, at the end of the frame.</summary>
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject g) Engine.toDestroy.Add(g);
-            else if (obj is Component c) c.gameObject.components.Remove(c);
-        }
+        public static void Destroy(Object obj) => Engine.toDestroy.Add((GameObject)obj);
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -165,7 +161,6 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition { get => lp; set => lp = value; }
-        public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get => ls; set => ls = value; }
 
         public Vector3 position

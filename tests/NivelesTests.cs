@@ -40,7 +40,7 @@ public class NivelesTests : Juego
     }
 
     [Fact]
-    public void CommandButtonsWriteTheMainAndP1ListsGroupingRepeats()
+    public void CommandButtonsWriteTheListsGroupingRepeatsUpToTheirSize()
     {
         Cargar("Nivel1");
         Crear("Up", "Up", "Right", "P1:", "Left", "Left", "Main:", "Up");
@@ -55,6 +55,17 @@ public class NivelesTests : Juego
         MuestraMovimientosRestantes restantes = Find<MuestraMovimientosRestantes>();
         Assert.Equal("12", restantes.movsDir.text);
         Assert.Equal("4", restantes.movsProc.text);
+
+        Crear(Enumerable.Range(0, 12).Select(i => i % 2 == 0 ? "Down" : "Up").ToArray());
+        Assert.Equal(15, Dir.childCount);
+        Assert.Equal(-220, Dir.GetComponent<RectTransform>().offsetMin.x);
+        string log = Salida(() => Crear("Up", "P1:", "Left", "Left", "Left", "Left", "Left"));
+        Assert.Equal(2, log.Split("Error, muchos movs").Length - 1);
+        Assert.Equal(15, Dir.childCount);
+        Assert.Equal(16, Hormiga.index);
+        Assert.Equal("Up", Hormiga.movs[15]);
+        Assert.Equal(6, Hormiga.indexProc);
+        Assert.Equal(6, Bloque(Proc, 0).cantidadMovs);
     }
 
     [Fact]

@@ -1,27 +1,10 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
 public class ReglasTests : Juego
 {
     static string[] Alternos(int n, string a, string b) => Enumerable.Range(0, n).Select(i => i % 2 == 0 ? a : b).ToArray();
-
-    [Fact]
-    public void TheMainPanelWidensPastElevenBlocksAndFullListsChangeNothing()
-    {
-        Cargar("Nivel1");
-        Crear(Alternos(16, "Up", "Down"));
-        Assert.Equal(16, Dir.childCount);
-        Assert.Equal(-275, Dir.GetComponent<RectTransform>().offsetMin.x);
-        string log = Salida(() => Crear("Up", "P1:", "Left", "Left", "Left", "Left", "Left", "Left", "Left"));
-        Assert.Equal(2, Regex.Matches(log, "Error, muchos movs").Count);
-        Assert.Equal(16, Dir.childCount);
-        Assert.Equal(16, Hormiga.index);
-        Assert.Equal("Down", Hormiga.movs[15]);
-        Assert.Equal(6, Hormiga.indexProc);
-        Assert.Equal(6, Bloque(Proc, 0).cantidadMovs);
-    }
 
     [Fact]
     public void RemovingFromFullListsShiftsThemWithinTheirLength()
