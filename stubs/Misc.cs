@@ -17,9 +17,9 @@ namespace UnityEngine
         public static float deltaTime { get; internal set; }
     }
 
-    public enum KeyCode { None, Space, A, D, S, W, Keypad1, Keypad2, Keypad3 }
+    public enum KeyCode { Space, A, D, S, W, Keypad1, Keypad2, Keypad3 }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
