@@ -31,10 +31,12 @@ namespace DG.Tweening
             foreach (Tween t in tweens.ToArray())
             {
                 if (t.target.gameObject.destroyed) tweens.Remove(t);
-                if (t.frame >= Engine.frame || t.target.gameObject.destroyed) continue;
-                float p = t.duration <= 0 ? 1 : Math.Min(1, (float)((Engine.now - t.start) / t.duration));
-                t.apply(p >= 1 ? 1 : 1 - (1 - p) * (1 - p));
-                if (p >= 1) tweens.Remove(t);
+                else if (t.frame < Engine.frame)
+                {
+                    float p = t.duration <= 0 ? 1 : Math.Min(1, (float)((Engine.now - t.start) / t.duration));
+                    t.apply(p >= 1 ? 1 : 1 - (1 - p) * (1 - p));
+                    if (p >= 1) tweens.Remove(t);
+                }
             }
         }
 

@@ -81,8 +81,9 @@ namespace UnityEngine
                 Transform t = g.transform;
                 if (t.parent != null)
                 {
-                    bool moved = t.parent.position != rb.parentWas;
+                    Vector3 was = rb.parentWas;
                     rb.parentWas = t.parent.position;
+                    bool moved = rb.parentWas != was;
                     if (moved)
                     {
                         rb.speed = 0;
