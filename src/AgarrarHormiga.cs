@@ -64,7 +64,7 @@ public class AgarrarHormiga : MonoBehaviour
     public void MandarAbeja()
     {
         pers = GameObject.FindGameObjectWithTag("Player");
-        if (pers.transform.eulerAngles.y <= 10 && pers.transform.eulerAngles.y >= -10)
+        if (pers.transform.eulerAngles.y <= 10 || pers.transform.eulerAngles.y >= 350)
         {
             salida = new Vector3(0, 1.5f, -30);
             Instantiate(this.gameObject, pers.transform.position + salida, Quaternion.identity);

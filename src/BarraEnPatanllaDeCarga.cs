@@ -34,8 +34,8 @@ public class BarraEnPatanllaDeCarga : MonoBehaviour
     void FixedUpdate()
     {
         if(PlayerPrefs.GetInt("PrimeraPantalla") == 1){
-        // Time.deltaTime in FixedUpdate is the fixed step and is not scaled to zero here, so the
-        // bar still fills while the game is paused.
+        // FixedUpdate runs only at a non-zero time scale; the player's Start sets it back to 1
+        // after this Awake, so the bar fills.
         slider.value += vel * Time.deltaTime;
         
         // This relies on the slider clamping at its maximum, so 100 must be the slider's max value

@@ -362,10 +362,10 @@ public class BotonPlay : MonoBehaviour {
                 HorNegra.Comenzar();
                 Invoke("Mover", 0.7f);
                 break;
-            // P1 does not schedule Mover itself; MoverProc calls Mover again when the subroutine
-            // finishes.
+            // P1 schedules MoverProc, which calls Mover again when the subroutine finishes; by then
+            // index already points past the P1, even when the subroutine is empty.
             case "P1":
-                MoverProc();
+                Invoke("MoverProc", 0);
                 break;
             case "null": //Este case es por las dudas que quede algo, pero no deberia ejecutarse
                 break;

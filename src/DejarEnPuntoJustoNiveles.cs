@@ -35,7 +35,7 @@ public class DejarEnPuntoJustoNiveles : MonoBehaviour {
 		PuntoSelec();
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 		if(Input.touchCount>0)
 		{
 			// Only the first touch counts. Its start is stored at Began and compared at Ended.

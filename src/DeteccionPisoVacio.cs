@@ -31,7 +31,7 @@ public class DeteccionPisoVacio : MonoBehaviour
         {
             // Clearing the tag keeps the object from being handled again by this or another
             // trigger.
-            other.gameObject.tag = null;
+            other.gameObject.tag = "Untagged";
             Rigidbody  objrb = other.gameObject.GetComponent<Rigidbody>();
             // Kinematic so physics does not fight the tween that drops it to position plus offset.
             objrb.isKinematic = true;

@@ -20,8 +20,11 @@ public class FadeOut : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Resets the language to Latino every time this screen starts.
-        PlayerPrefs.SetString("Idioma", "Latino");
+        // Sets the language to Latino when none has been chosen yet.
+        if (!PlayerPrefs.HasKey("Idioma"))
+        {
+            PlayerPrefs.SetString("Idioma", "Latino");
+        }
         sprite = gameObject.GetComponent<Image>();
         startTime = Time.time;
         if (destruir == true)

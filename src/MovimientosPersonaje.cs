@@ -28,6 +28,7 @@ public class MovimientosPersonaje : MonoBehaviour
     private int izquierda = -90;
     public int abejaActual = 1;
     public bool puedeCaminar = true;
+    private bool gano;
     public AudioSource caida;
     public AudioSource girar;
     public AudioSource victoria;
@@ -85,9 +86,9 @@ public class MovimientosPersonaje : MonoBehaviour
 
         Debug.DrawRay(transform.position, fwd * 1, Color.green);
         // Both flags are reset every frame and set only by what the one-unit probe ahead hits this
-        // frame.
+        // frame; after a win the ant stays put.
         puedeUsarAbeja = false;
-        puedeCaminar = true;
+        puedeCaminar = !gano;
         if (Physics.Raycast(transform.position, fwd, out RaycastHit hit, 1))
         {
             // A trigger log directly ahead blocks forward steps.
@@ -176,6 +177,7 @@ public class MovimientosPersonaje : MonoBehaviour
         // error sound.
         if (other.gameObject.tag == "Finish" && entregoHoja == true)
         {
+            gano = true;
             puedeCaminar = false;
             if (PlayerPrefs.GetInt("Sonido") == 1)
             {

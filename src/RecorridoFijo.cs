@@ -134,9 +134,8 @@ public class RecorridoFijo : MonoBehaviour
             anim.SetTrigger("Atacar");
             animPJ.SetTrigger("Muerte");
         }
-        // The ant-lion grabs the player whether or not it is alive: it lifts, parents and carries
-        // them off.
-        if (other.gameObject.tag == "Player" && HormigaLeon)
+        // A live ant-lion grabs the player: it lifts, parents and carries them off.
+        if (other.gameObject.tag == "Player" && enemigoVivo && HormigaLeon)
         {
             transform.DOMoveY(transform.position.y + 1.5f, 0.5f);
             other.gameObject.GetComponent<MovimientosPersonaje>().muerto = true;
@@ -165,8 +164,8 @@ public class RecorridoFijo : MonoBehaviour
     {
         
         // Picks the carry direction from the facing within ten degrees of each axis; eulerAngles.y
-        // lies in 0 to 360, so a heading near 350 matches none.
-        if (transform.eulerAngles.y <= 10  && transform.eulerAngles.y >= -10)
+        // lies in 0 to 360, so forward is 350 to 360 or 0 to 10.
+        if (transform.eulerAngles.y <= 10  || transform.eulerAngles.y >= 350)
         {
             transform.DOMoveZ(transform.position.z + 20, 0.5f);
         }

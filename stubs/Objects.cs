@@ -58,7 +58,9 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true, keep, destroyed, inScene;
-        public string tag = "Untagged";
+        string tagName = "Untagged";
+        /// <summary>As in Unity, a null tag is refused.</summary>
+        public string tag { get => tagName; set => tagName = value ?? throw new ArgumentNullException(nameof(value)); }
         public Transform transform { get; private set; }
         public GameObject gameObject => this;
 

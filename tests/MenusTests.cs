@@ -19,7 +19,7 @@ public class MenusTests : Juego
         Assert.False(File.Exists(Guardado));
         Assert.Equal(1, PlayerPrefs.GetInt("PrimeraPantalla"));
         Assert.Equal(2, PlayerPrefs.GetInt("NivelActual"));
-        Assert.Equal("Latino", PlayerPrefs.GetString("Idioma"));
+        Assert.Equal("Chino", PlayerPrefs.GetString("Idioma"));
         Assert.InRange(logo.color.a, 0.4f, 0.6f);
         Assert.InRange(fundido.color.a, 0.3f, 0.7f);
         Engine.Run(0.5f);
@@ -39,6 +39,7 @@ public class MenusTests : Juego
         Engine.Boot(0);
         Engine.Run(1);
         Assert.Equal(5, PlayerPrefs.GetInt("NivelActual"));
+        Assert.Equal("Latino", PlayerPrefs.GetString("Idioma"));
 
         PlayerPrefs.SetInt("Brillos", 1);
         Engine.Boot(0);
@@ -111,9 +112,9 @@ public class MenusTests : Juego
         Engine.Frame();
         Assert.Equal(2, paginas.posActual);
         Engine.Touch(new Vector2(300, 0), TouchPhase.Began);
-        Engine.Frame();
+        Engine.Frame(0.005f);
         Engine.Touch(new Vector2(600, 0), TouchPhase.Ended);
-        Engine.Frame();
+        Engine.Frame(0.005f);
         Assert.Equal(1, paginas.posActual);
 
         paginas.AnteriorPagina();

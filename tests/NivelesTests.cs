@@ -119,6 +119,10 @@ public class NivelesTests : Juego
         Hasta(() => play.mov.muerto);
         Engine.Run(0.9f);
         Assert.Equal(7, play.index);
+
+        Cargar("Nivel1");
+        Jugar(1, "P1", "Right");
+        Assert.Equal(90, Hormiga.transform.eulerAngles.y);
     }
 
     [Fact]
@@ -217,6 +221,11 @@ public class NivelesTests : Juego
         Assert.False(mov.muerto);
         Engine.Run(0.5f);
         Assert.Empty(FindAll<AgarrarHormiga>());
+
+        Cargar("Nivel2");
+        Hormiga.transform.rotation = Quaternion.Euler(0, 359.9f, 0);
+        Jugar(0, "HormigaNegra", "Wait", "Wait", "Up", "Up", "Up", "Abeja");
+        Hasta(() => FindAll<AgarrarHormiga>().Length == 1);
     }
 
     [Fact]
@@ -324,7 +333,7 @@ public class NivelesTests : Juego
         Cargar("Nivel2");
         GameObject piedra = Obj("Piedra");
         Engine.Run(1.5f);
-        Assert.Null(piedra.tag);
+        Assert.Equal("Untagged", piedra.tag);
         Assert.True(piedra.GetComponent<Rigidbody>().isKinematic);
         Cerca(new Vector3(6, -0.5f, 2), piedra.transform.position);
 
