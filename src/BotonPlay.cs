@@ -95,13 +95,13 @@ public class BotonPlay : MonoBehaviour {
                     // grows, the same grouping CreaEsteBoton.Crear uses.
                     if (mov.index != 0)
                     {
-                        int direc = Dir.transform.childCount - 1;
+                        int ultimoBoton = Dir.transform.childCount - 1;
                         // The grouping compares the prefab tag with the command name, so each
                         // button prefab's tag must equal its command string.
-                        if (Dir.transform.GetChild(direc).gameObject.tag == mov.movs[i])
+                        if (Dir.transform.GetChild(ultimoBoton).gameObject.tag == mov.movs[i])
                         {
                             Debug.Log("Iguales");
-                            Dir.transform.GetChild(direc).gameObject.GetComponent<Indexs>().cantidadMovs++;
+                            Dir.transform.GetChild(ultimoBoton).gameObject.GetComponent<Indexs>().cantidadMovs++;
                         }
                         else
                         {
@@ -188,11 +188,11 @@ public class BotonPlay : MonoBehaviour {
                 {
                     if (mov.indexProc != 0)
                     {
-                        int proc = Proc.transform.childCount - 1;
-                        if (Proc.transform.GetChild(proc).gameObject.tag == mov.movsProc[i])
+                        int ultimoBoton = Proc.transform.childCount - 1;
+                        if (Proc.transform.GetChild(ultimoBoton).gameObject.tag == mov.movsProc[i])
                         {
                             Debug.Log("Iguales");
-                            Proc.transform.GetChild(proc).gameObject.GetComponent<Indexs>().cantidadMovs++;
+                            Proc.transform.GetChild(ultimoBoton).gameObject.GetComponent<Indexs>().cantidadMovs++;
                         }
                         else
                         {

@@ -17,9 +17,8 @@ public class CambiaIdiomaATextoPOO : MonoBehaviour
 
     void Start()
     {
-        string _idioma = PlayerPrefs.GetString("Idioma");
         // An unset or unknown language matches no case, so the text stays as authored.
-        switch (_idioma)
+        switch (PlayerPrefs.GetString("Idioma"))
         {
             case "Latino":
                 {

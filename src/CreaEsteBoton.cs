@@ -40,16 +40,16 @@ public class CreaEsteBoton : MonoBehaviour
         {
             if (mov.index != 0)
             {
-                int direc = contenedor.transform.childCount - 1;
-                Debug.Log(direc);
+                int ultimoBoton = contenedor.transform.childCount - 1;
+                Debug.Log(ultimoBoton);
                 // A repeat of the last command adds to that button's counter and does not create a
                 // new button.
-                if (contenedor.transform.GetChild(direc).gameObject.tag == EsteObjeto.gameObject.tag)
+                if (contenedor.transform.GetChild(ultimoBoton).gameObject.tag == EsteObjeto.gameObject.tag)
                 {
                     Debug.Log("Iguales");
                     direccion[mov.index] = EsteObjeto.gameObject.tag;
                     mov.index++;
-                    contenedor.transform.GetChild(direc).gameObject.GetComponent<Indexs>().cantidadMovs++;
+                    contenedor.transform.GetChild(ultimoBoton).gameObject.GetComponent<Indexs>().cantidadMovs++;
                 }
                 else
                 {
@@ -75,14 +75,14 @@ public class CreaEsteBoton : MonoBehaviour
         {
             if (mov.indexProc != 0)
             {
-                int proced = contenedorProcedimiento.transform.childCount - 1;
-                Debug.Log(proced);
-                if (contenedorProcedimiento.transform.GetChild(proced).gameObject.tag == EsteObjeto.gameObject.tag)
+                int ultimoBoton = contenedorProcedimiento.transform.childCount - 1;
+                Debug.Log(ultimoBoton);
+                if (contenedorProcedimiento.transform.GetChild(ultimoBoton).gameObject.tag == EsteObjeto.gameObject.tag)
                 {
                     Debug.Log("Iguales");
                     proc[mov.indexProc] = EsteObjeto.gameObject.tag;
                     mov.indexProc++;
-                    contenedorProcedimiento.transform.GetChild(proced).gameObject.GetComponent<Indexs>().cantidadMovs++;
+                    contenedorProcedimiento.transform.GetChild(ultimoBoton).gameObject.GetComponent<Indexs>().cantidadMovs++;
                 }
                 else
                 {

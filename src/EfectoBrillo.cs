@@ -14,7 +14,7 @@ public class EfectoBrillo : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        inicio = new Vector3(this.transform.localScale.x, this.transform.localScale.y, this.transform.localScale.z); // Seleccionamos el local scale de el objeto y lo guardamos en nuestra variable de inicio
+        inicio = transform.localScale; // Seleccionamos el local scale de el objeto y lo guardamos en nuestra variable de inicio
         Invoke("Cambia", demora);
     }
 
@@ -22,11 +22,11 @@ public class EfectoBrillo : MonoBehaviour
         // Exact comparison works only because the previous tween has finished on `final` when the
         // next Invoke fires.
         if(this.transform.localScale == final){
-            transform.DOScale(new Vector3(inicio.x, inicio.y, inicio.z), demora);
+            transform.DOScale(inicio, demora);
             Invoke("Cambia", demora);
         }
         else{
-            transform.DOScale(new Vector3(final.x, final.y, final.z), demora);
+            transform.DOScale(final, demora);
             Invoke("Cambia", demora);
         }
     }

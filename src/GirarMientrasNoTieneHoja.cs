@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Spins around the Y axis by `velocidad` degrees each physics step until the player has delivered
-/// the sheet.
+/// the leaf.
 /// </summary>
 public class GirarMientrasNoTieneHoja : MonoBehaviour
 {

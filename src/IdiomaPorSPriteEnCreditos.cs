@@ -15,9 +15,8 @@ public class IdiomaPorSPriteEnCreditos : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        string _idioma = PlayerPrefs.GetString("Idioma");
         // An unknown or unset language leaves the current sprite.
-        switch (_idioma)
+        switch (PlayerPrefs.GetString("Idioma"))
         {
             case "Latino":
                 {

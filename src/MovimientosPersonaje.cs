@@ -34,7 +34,7 @@ public class MovimientosPersonaje : MonoBehaviour
     public AudioSource victoria;
     public AudioSource dance;
     public AudioSource ErrorHormiguero;
-    private AudioSource controller;
+    private AudioSource musica;
     // Start is called before the first frame update
     void Awake()
     {
@@ -51,11 +51,10 @@ public class MovimientosPersonaje : MonoBehaviour
         anim = GetComponent<Animator>();
         // Needs an object tagged "Music" in the scene; it is only unmuted here, never muted, when
         // sound is on.
-        GameObject gameobjM = GameObject.FindGameObjectWithTag("Music");
-        controller = gameobjM.GetComponent<AudioSource>();
+        musica = GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>();
         if (PlayerPrefs.GetInt("Sonido") == 1)
         {
-            controller.mute = false;
+            musica.mute = false;
         }
     }
 
@@ -181,12 +180,12 @@ public class MovimientosPersonaje : MonoBehaviour
             puedeCaminar = false;
             if (PlayerPrefs.GetInt("Sonido") == 1)
             {
-                controller.mute = true;
+                musica.mute = true;
                 victoria.Play();
             }
 
             // Faces the camera, dances at two seconds and loads the next level at seven.
-            transform.DORotate(new Vector3(0, 130, 0), 0.5f, DG.Tweening.RotateMode.Fast);
+            transform.DORotate(new Vector3(0, 130, 0), 0.5f, RotateMode.Fast);
             Invoke("Baile", 2);
             Invoke("SiguienteNivel", 7);
 

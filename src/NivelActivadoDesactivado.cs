@@ -11,18 +11,17 @@ public class NivelActivadoDesactivado : MonoBehaviour
     public Sprite bloqueado;
     public GameObject candado;
     public Text txtNivel;
-    string tempText;
-    int temp;
+    int numeroNivel;
 
     // Start is called before the first frame update
     void Start()
     {
         // The label text must be a plain integer; otherwise int.Parse throws.
-        temp = int.Parse(txtNivel.text);
-        Debug.Log(temp + "Nivel actual" + PlayerPrefs.GetInt("NivelActual"));
+        numeroNivel = int.Parse(txtNivel.text);
+        Debug.Log(numeroNivel + "Nivel actual" + PlayerPrefs.GetInt("NivelActual"));
         // A level is unlocked only when NivelActual is strictly greater than its number, e.g.
         // NivelActual 3 unlocks levels 1 and 2.
-        if(PlayerPrefs.GetInt("NivelActual") > temp){
+        if(PlayerPrefs.GetInt("NivelActual") > numeroNivel){
             GetComponent<Image>().sprite = preview;
             candado.SetActive(false);
         }
@@ -35,8 +34,7 @@ public class NivelActivadoDesactivado : MonoBehaviour
     public void cargaNivel(){
         if(candado.activeSelf == false){
         // The scene name is "Nivel" plus the label, e.g. "Nivel5".
-        tempText = "Nivel" + txtNivel.text;
-        SceneManager.LoadScene(tempText);
+        SceneManager.LoadScene("Nivel" + txtNivel.text);
         }
     }
 }
