@@ -38,7 +38,7 @@ public class EntraEnTriggerConPlayer : MonoBehaviour
                 pj.transform.DOMove(transform.position, 0.5f) ;
                 animPJ.SetTrigger("Muerte");
                 // Scaling to zero makes the player vanish into the larva.
-                pj.transform.DOScale(new Vector3(0,0,0), 3);
+                pj.transform.DOScale(Vector3.zero, 3);
             }    
             if(HormigaLeon)
             {

@@ -35,7 +35,7 @@ public class IdiomaSeleccionado : MonoBehaviour
         }
         else{
             GetComponent<Image>().sprite = SpriteMini;
-            transform.DOScale(new Vector3(1f, 1f, 1f), 1f);
+            transform.DOScale(Vector3.one, 1f);
         }
     }
 }

@@ -100,7 +100,7 @@ public class MovimientoHormigaNegra : MonoBehaviour
         tronco.transform.parent = null;
         tronco.transform.rotation = Quaternion.Euler(new Vector3(0, AnguloDelTronco, 0));
         tronco.transform.DOMove(tronco.transform.position + tronco.transform.forward, 0.1f);
-        tronco.transform.DOScale(new Vector3(1, 1, 1), 0.5f);
+        tronco.transform.DOScale(Vector3.one, 0.5f);
     }
     
     public void Comenzar()
