@@ -266,9 +266,9 @@ public class BotonPlay : MonoBehaviour {
         }
         // The panel holds 11 buttons; each extra one widens it by 55 units to the left. For
         // example, 14 buttons shift offsetMin.x by -165.
-        if (Dir.gameObject.transform.childCount > 11)
+        if (Dir.transform.childCount > 11)
         {
-            Dir.GetComponent<RectTransform>().offsetMin += new Vector2(-55f * (Dir.gameObject.transform.childCount - 11), 0);
+            Dir.GetComponent<RectTransform>().offsetMin += new Vector2(-55f * (Dir.transform.childCount - 11), 0);
         }
     }
 	/// <summary>

@@ -44,21 +44,21 @@ public class CreaEsteBoton : MonoBehaviour
                 Debug.Log(ultimoBoton);
                 // A repeat of the last command adds to that button's counter and does not create a
                 // new button.
-                if (contenedor.transform.GetChild(ultimoBoton).gameObject.tag == EsteObjeto.gameObject.tag)
+                if (contenedor.transform.GetChild(ultimoBoton).gameObject.tag == EsteObjeto.tag)
                 {
                     Debug.Log("Iguales");
-                    direccion[mov.index] = EsteObjeto.gameObject.tag;
+                    direccion[mov.index] = EsteObjeto.tag;
                     mov.index++;
                     contenedor.transform.GetChild(ultimoBoton).gameObject.GetComponent<Indexs>().cantidadMovs++;
                 }
                 else
                 {
-                    direccion[mov.index] = EsteObjeto.gameObject.tag;
+                    direccion[mov.index] = EsteObjeto.tag;
                     mov.index++;
                     Instantiate(EsteObjeto, contenedor.transform);
                     // Same 11-button width rule as BotonPlay.Load, here 55 units for each extra
                     // button.
-                    if (contenedor.gameObject.transform.childCount > 11)
+                    if (contenedor.transform.childCount > 11)
                     {
                         contenedor.GetComponent<RectTransform>().offsetMin += new Vector2(-55f, 0);
                     }
@@ -66,7 +66,7 @@ public class CreaEsteBoton : MonoBehaviour
             }
             else
             {
-                direccion[mov.index] = EsteObjeto.gameObject.tag;
+                direccion[mov.index] = EsteObjeto.tag;
                 Instantiate(EsteObjeto, contenedor.transform);
                 mov.index++;
             }
@@ -77,23 +77,23 @@ public class CreaEsteBoton : MonoBehaviour
             {
                 int ultimoBoton = contenedorProcedimiento.transform.childCount - 1;
                 Debug.Log(ultimoBoton);
-                if (contenedorProcedimiento.transform.GetChild(ultimoBoton).gameObject.tag == EsteObjeto.gameObject.tag)
+                if (contenedorProcedimiento.transform.GetChild(ultimoBoton).gameObject.tag == EsteObjeto.tag)
                 {
                     Debug.Log("Iguales");
-                    proc[mov.indexProc] = EsteObjeto.gameObject.tag;
+                    proc[mov.indexProc] = EsteObjeto.tag;
                     mov.indexProc++;
                     contenedorProcedimiento.transform.GetChild(ultimoBoton).gameObject.GetComponent<Indexs>().cantidadMovs++;
                 }
                 else
                 {
-                    proc[mov.indexProc] = EsteObjeto.gameObject.tag;
+                    proc[mov.indexProc] = EsteObjeto.tag;
                     mov.indexProc++;
                     Instantiate(EsteObjeto, contenedorProcedimiento.transform);
                 }
             }
             else
             {
-                proc[mov.indexProc] = EsteObjeto.gameObject.tag;
+                proc[mov.indexProc] = EsteObjeto.tag;
                 Instantiate(EsteObjeto, contenedorProcedimiento.transform);
                 mov.indexProc++;
             }
