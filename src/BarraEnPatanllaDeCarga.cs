@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// First-run loading bar. The game is paused while the bar fills and resumes once it is full.
+/// First-run loading bar. It covers the level while it fills and hides itself once it is full.
 /// </summary>
 public class BarraEnPatanllaDeCarga : MonoBehaviour
 {
